@@ -1,9 +1,9 @@
 using System;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Runtime.Serialization;
 
 using System.ComponentModel;
-using System.Data.EntityClient;
+using System.Data.Entity.Core.EntityClient;
 using System.Xml.Serialization;
 namespace MusicAssistant.DAL
 {

@@ -1,9 +1,9 @@
 namespace MusicAssistant.DAL
 {
     [global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="MusicAssistantModel", Name="DBUpdate")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="MusicAssistantModel", Name="DBUpdate")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    public class DBUpdate : global::System.Data.Objects.DataClasses.EntityObject, IId
+    public class DBUpdate : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject, IId
     {
         /// <summary>
         /// Factory that sets only the non-nullable key; Version and UpdateDate stay null until
@@ -17,7 +17,7 @@ namespace MusicAssistant.DAL
         }
         private int _Id;
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         public int Id
         {
             get
@@ -33,14 +33,14 @@ namespace MusicAssistant.DAL
                     // Changing/changed notifications must bracket the write so Entity Framework
                     // change tracking records the old and new values.
                     this.ReportPropertyChanging("Id");
-                    _Id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _Id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     this.ReportPropertyChanged("Id");
                 }
             }
         }
     
         private string _Version;
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Version
         {
@@ -54,14 +54,14 @@ namespace MusicAssistant.DAL
                 // assigned again.
                 this.ReportPropertyChanging("Version");
                 // The true argument permits null, matching IsNullable=true on this property.
-                _Version = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _Version = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 this.ReportPropertyChanged("Version");
             }
         }
     
         private global::System.Nullable<global::System.DateTime> _UpdateDate;
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public global::System.Nullable<global::System.DateTime> UpdateDate
         {
             get
@@ -71,7 +71,7 @@ namespace MusicAssistant.DAL
             set
             {
                 this.ReportPropertyChanging("UpdateDate");
-                _UpdateDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _UpdateDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("UpdateDate");
             }
         }

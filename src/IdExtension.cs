@@ -1,6 +1,6 @@
 namespace MusicAssistant.DAL
 {
-    using System.Data.Objects;
+    using System.Data.Entity.Core.Objects;
     using System.Linq;
 
     public static class IdExtension

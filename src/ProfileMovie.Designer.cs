@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using System.ComponentModel;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 namespace MusicAssistant.DAL

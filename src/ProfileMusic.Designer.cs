@@ -1,15 +1,15 @@
 using System;
-using System.Data.Objects.DataClasses;
-using System.Data.EntityClient;
+using System.Data.Entity.Core.Objects.DataClasses;
+using System.Data.Entity.Core.EntityClient;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
 
-[assembly: global::System.Data.Objects.DataClasses.EdmSchemaAttribute()]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmSchemaAttribute()]
 #region EDM Relationship Metadata
 
-[assembly: EdmRelationshipAttribute("MusicAssistantModel", "FK_Music_ProfileMusic", "Music", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(MusicAssistant.DAL.Music), "ProfileMusic", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(MusicAssistant.DAL.ProfileMusic))]
-[assembly: EdmRelationshipAttribute("MusicAssistantModel", "FK_Profile_ProfileMusic", "Profile", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(MusicAssistant.DAL.Profile), "ProfileMusic", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(MusicAssistant.DAL.ProfileMusic))]
+[assembly: EdmRelationshipAttribute("MusicAssistantModel", "FK_Music_ProfileMusic", "Music", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.One, typeof(MusicAssistant.DAL.Music), "ProfileMusic", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(MusicAssistant.DAL.ProfileMusic))]
+[assembly: EdmRelationshipAttribute("MusicAssistantModel", "FK_Profile_ProfileMusic", "Profile", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.One, typeof(MusicAssistant.DAL.Profile), "ProfileMusic", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(MusicAssistant.DAL.ProfileMusic))]
 
 #endregion
 

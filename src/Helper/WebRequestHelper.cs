@@ -109,9 +109,7 @@ namespace MusicAssistant.DAL.Helper
             {
                 var ms = new MemoryStream();
                 Download((string)obj.Store.GetObject("URL"), ms);
-                // GetBuffer returns the whole internal buffer, which can be longer than the bytes
-                // written, so trailing zeros may follow the content.
-                var data = ms.GetBuffer();
+                var data = ms.ToArray();
                 obj.Store.Add(data, "Bytes");
                 ms.Close();
             }
