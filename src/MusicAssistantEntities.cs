@@ -647,7 +647,8 @@ Add
 
         /// <summary>
         /// Recurses upward. Each parent that ends up with no children is deleted too, so an emptied
-        /// artist and genre disappear along with their last album.
+        /// artist and genre disappear along with their last album. Fixed nodes, whose Id is their
+        /// type, stay.
         /// </summary>
         private void RemoveLibraryItem(LibraryItem libraryItem)
         {
@@ -655,7 +656,7 @@ Add
             foreach (LibraryItem parent in libraryItem.Parents.ToArray())
             {
                 parent.Children.Remove(libraryItem);
-                if (parent.Children.Count == 0)
+                if (parent.Children.Count == 0 && parent.Id != parent.Type)
                 {
                     RemoveLibraryItem(parent);
                 }
