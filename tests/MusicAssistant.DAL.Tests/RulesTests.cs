@@ -35,7 +35,7 @@ namespace MusicAssistant.DAL.Tests
         [Fact]
         public void OnlyMovieFilesOverHundredMegabytesInTheTopFolderAreCounted()
         {
-            var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            var folder = TestLibrary.NewFolder();
             Directory.CreateDirectory(Path.Combine(folder, "sub"));
             CreateSparseFile(Path.Combine(folder, "exact.avi"), Utility.MinMovieFileSize);
             CreateSparseFile(Path.Combine(folder, "large.mkv"), Utility.MinMovieFileSize + 1L);

@@ -32,11 +32,16 @@ namespace MusicAssistant.DAL.Tests
         /// </summary>
         public static string Copy(string testFile)
         {
-            var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            Directory.CreateDirectory(folder);
-            var path = Path.Combine(folder, testFile);
+            var path = Path.Combine(NewFolder(), testFile);
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestData", testFile), path);
             return path;
+        }
+
+        public static string NewFolder()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(folder);
+            return folder;
         }
     }
 }
