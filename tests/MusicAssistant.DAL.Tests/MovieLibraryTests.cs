@@ -99,6 +99,8 @@ namespace MusicAssistant.DAL.Tests
                 Assert.True(movies[0].Watched);
                 Assert.Equal(new[] { movies[1] }, entities.GetWishListMovie(profile));
                 Assert.True(movies[1].IsInWishList);
+                movies[1].Watched = true;
+                Assert.False(movies[1].IsInWishList);
                 Assert.Equal(new[] { movies[2] }, entities.GetStarMovies(profile));
                 Assert.True(movies[2].IsStarred);
                 Assert.Equal(new[] { movies[3] }, entities.GetRecommendedMovies(profile));

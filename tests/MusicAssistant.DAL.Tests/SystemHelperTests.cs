@@ -33,5 +33,14 @@ namespace MusicAssistant.DAL.Tests
             var lines = File.ReadAllLines(log).OrderBy(l => l.Length).ToArray();
             Assert.Equal(new[] { movie, "/select, " + movie }, lines);
         }
+
+        [Fact]
+        public void TheUsersAppDataFolderIsCreatedOnFirstUse()
+        {
+            var home = TestLibrary.NewFolder();
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", home);
+            Assert.Equal(Path.Combine(home, "Music Assistant"), SystemHelper.GetLocalApplicationData());
+            Assert.True(Directory.Exists(Path.Combine(home, "Music Assistant")));
+        }
     }
 }
