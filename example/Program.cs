@@ -25,7 +25,7 @@ namespace Example
                     entities.SaveChanges();
                 }
                 entities.SelectedProfile = profile;
-                entities.GetRootItems();
+                var roots = entities.GetRootItems().ToList();
                 if (args.Length > 0)
                 {
                     foreach (var fileName in Directory.GetFiles(args[0]))
@@ -33,7 +33,7 @@ namespace Example
                         entities.AddFile(fileName);
                     }
                 }
-                foreach (var root in entities.GetRootItems().ToList())
+                foreach (var root in roots)
                 {
                     Print(root, 0);
                 }

@@ -14,7 +14,7 @@ namespace MusicAssistant.DAL.Tests
         private static Movie AddMovie(MusicAssistantEntities entities, string fileName)
         {
             var path = Path.Combine(TestLibrary.NewFolder(), fileName);
-            RulesTests.CreateSparseFile(path, Utility.HundredMB);
+            TestLibrary.CreateSparseFile(path, Utility.HundredMB);
             entities.AddFile(path);
             return entities.Movies.Single(m => m.FileName == fileName);
         }
@@ -25,7 +25,7 @@ namespace MusicAssistant.DAL.Tests
             using (var entities = TestLibrary.Open())
             {
                 var small = Path.Combine(TestLibrary.NewFolder(), "small.mkv");
-                RulesTests.CreateSparseFile(small, Utility.HundredMB - 1);
+                TestLibrary.CreateSparseFile(small, Utility.HundredMB - 1);
                 entities.AddFile(small);
                 var movie = AddMovie(entities, "Heat.avi");
 

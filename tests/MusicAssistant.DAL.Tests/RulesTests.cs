@@ -37,22 +37,14 @@ namespace MusicAssistant.DAL.Tests
         {
             var folder = TestLibrary.NewFolder();
             Directory.CreateDirectory(Path.Combine(folder, "sub"));
-            CreateSparseFile(Path.Combine(folder, "exact.avi"), Utility.MinMovieFileSize);
-            CreateSparseFile(Path.Combine(folder, "large.mkv"), Utility.MinMovieFileSize + 1L);
-            CreateSparseFile(Path.Combine(folder, "small.mp4"), 1000);
-            CreateSparseFile(Path.Combine(folder, "large.txt"), Utility.MinMovieFileSize + 1L);
-            CreateSparseFile(Path.Combine(folder, "sub", "large.avi"), Utility.MinMovieFileSize + 1L);
+            TestLibrary.CreateSparseFile(Path.Combine(folder, "exact.avi"), Utility.MinMovieFileSize);
+            TestLibrary.CreateSparseFile(Path.Combine(folder, "large.mkv"), Utility.MinMovieFileSize + 1L);
+            TestLibrary.CreateSparseFile(Path.Combine(folder, "small.mp4"), 1000);
+            TestLibrary.CreateSparseFile(Path.Combine(folder, "large.txt"), Utility.MinMovieFileSize + 1L);
+            TestLibrary.CreateSparseFile(Path.Combine(folder, "sub", "large.avi"), Utility.MinMovieFileSize + 1L);
 
             Assert.Equal(1, Utility.GetSupportedMovieCount(folder));
             Directory.Delete(folder, true);
-        }
-
-        internal static void CreateSparseFile(string path, long length)
-        {
-            using (var stream = new FileStream(path, FileMode.Create))
-            {
-                stream.SetLength(length);
-            }
         }
 
         [Fact]

@@ -37,6 +37,14 @@ namespace MusicAssistant.DAL.Tests
             return path;
         }
 
+        public static void CreateSparseFile(string path, long length)
+        {
+            using (var stream = new FileStream(path, FileMode.Create))
+            {
+                stream.SetLength(length);
+            }
+        }
+
         public static string NewFolder()
         {
             var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
