@@ -17,7 +17,8 @@ namespace MusicAssistant.DAL.Helper
         {
             // The file is created or truncated before the request is made, so a failed download
             // leaves an empty file behind.
-            return Download(url, new FileStream(fileName, FileMode.Create));
+            using (var fileStream = new FileStream(fileName, FileMode.Create))
+                return Download(url, fileStream);
         }
 
         /// <summary>
@@ -40,9 +41,9 @@ namespace MusicAssistant.DAL.Helper
                 byte[] buffer;
                 using (var reader = new BinaryReader(responseStream))
                 {
-                    // At most 500000 bytes are read; longer content is cut off at that length
-                    // without any error.
-                    buffer = reader.ReadBytes(500000);
+                    var content = new MemoryStream();
+                    reader.BaseStream.CopyTo(content);
+                    buffer = content.ToArray();
                     reader.Close();
                 }
                 // The response is closed before writing so the connection is released even if the
@@ -78,16 +79,18 @@ namespace MusicAssistant.DAL.Helper
         public static string GetContent(string url)
         {
             var myHttpWebRequest = (HttpWebRequest)WebRequest.Create(url);
-            var webResponse = myHttpWebRequest.GetResponse();
-            var responseStream = webResponse.GetResponseStream();
-            // A response without a body gives an empty string rather than null.
-            if (responseStream == null) return string.Empty;
+            using (var webResponse = myHttpWebRequest.GetResponse())
+            {
+                var responseStream = webResponse.GetResponseStream();
+                // A response without a body gives an empty string rather than null.
+                if (responseStream == null) return string.Empty;
 
-            StreamReader reader = new System.IO.StreamReader(responseStream);
-            var content = reader.ReadToEnd();
+                StreamReader reader = new System.IO.StreamReader(responseStream);
+                var content = reader.ReadToEnd();
 
-            reader.Close();
-            return content;
+                reader.Close();
+                return content;
+            }
         }
 
 
@@ -108,9 +111,11 @@ namespace MusicAssistant.DAL.Helper
             try
             {
                 var ms = new MemoryStream();
-                Download((string)obj.Store.GetObject("URL"), ms);
-                var data = ms.ToArray();
-                obj.Store.Add(data, "Bytes");
+                if (Download((string)obj.Store.GetObject("URL"), ms))
+                {
+                    var data = ms.ToArray();
+                    obj.Store.Add(data, "Bytes");
+                }
                 ms.Close();
             }
             catch (Exception) { }

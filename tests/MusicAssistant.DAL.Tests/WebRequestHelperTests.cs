@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using MusicAssistant.DAL.Helper;
@@ -9,11 +10,13 @@ namespace MusicAssistant.DAL.Tests
     public class WebRequestHelperTests
     {
         private static readonly byte[] Poster = Encoding.ASCII.GetBytes("poster bytes");
+        private static readonly byte[] LargePoster = Enumerable.Range(0, 600000).Select(i => (byte)i).ToArray();
 
         [Fact]
         public void DownloadsToFileStreamTextAndBytes()
         {
-            using (var server = new LoopbackServer(uri => uri.AbsolutePath == "/poster.jpg" ? Poster : null))
+            using (var server = new LoopbackServer(uri =>
+                uri.AbsolutePath == "/poster.jpg" ? Poster : uri.AbsolutePath == "/large.jpg" ? LargePoster : null))
             {
                 var url = server.Url + "poster.jpg";
                 var file = Path.GetTempFileName();
@@ -26,6 +29,11 @@ namespace MusicAssistant.DAL.Tests
 
                 Assert.Equal("poster bytes", WebRequestHelper.GetContent(url));
                 Assert.Equal(Poster, WebRequestHelper.DownloadBytes(url));
+
+                // Content over 500000 bytes comes whole.
+                Assert.True(WebRequestHelper.Download(server.Url + "large.jpg", file));
+                Assert.Equal(LargePoster, File.ReadAllBytes(file));
+                Assert.Equal(LargePoster, WebRequestHelper.DownloadBytes(server.Url + "large.jpg"));
             }
         }
 
@@ -38,7 +46,7 @@ namespace MusicAssistant.DAL.Tests
                 var file = Path.GetTempFileName();
                 Assert.False(WebRequestHelper.Download(url, file));
                 Assert.Equal(0, new FileInfo(file).Length);
-                Assert.Empty(WebRequestHelper.DownloadBytes(url));
+                Assert.Null(WebRequestHelper.DownloadBytes(url));
                 Assert.Throws<WebException>(() => WebRequestHelper.GetContent(url));
             }
         }
