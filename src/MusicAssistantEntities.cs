@@ -458,10 +458,9 @@ Add
                 return;
 
             var movie = CreateMovie(fileName);
-            // 104857600 bytes is 100 × 1024 × 1024, which is 100 MiB. Smaller movie files are
-            // dropped before an Id is taken or anything is saved.
-            decimal hundredMegabytes = 104857600;
-            if (movie.Size < hundredMegabytes)
+            // Movie files smaller than 100 MiB are dropped before an Id is taken or anything is
+            // saved.
+            if (movie.Size < Utility.MinMovieFileSize)
                 return;
             movie.Id = Movies.GetNextId();
 

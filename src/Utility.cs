@@ -11,7 +11,7 @@ namespace MusicAssistant.DAL
         /// 104857600 is 100 × 1024 × 1024 bytes, so 100 MB in binary units.
         /// </summary>
         public const int  HundredMB = 104857600;
-        public const int MinMovieFileSize = 104857600;
+        public const int MinMovieFileSize = HundredMB;
         public const string SupportedFileFilter = "Music Files (*.mp3, *.wma)|*.mp3;*.wma|Movie Files (*.avi,*.mkv,*.flv,*.mp4,*.wmv)|*.avi;*.mkv;*.flv;*.mp4;*.wmv";
         
         private static readonly string[] _supportedMovieFileExtension = new[] { ".avi", ".mkv", ".flv", ".mp4", ".wmv" };
