@@ -596,9 +596,9 @@ Add
         private void AddMovieToLibrary(string token, string parentLibraryType, string libraryItemType, Movie movie)
         {
             string title = GetTitle(token);
-            var director = CreateLibraryItem(GetFixedLibraryItem(parentLibraryType), title, libraryItemType, null);
-            if (director.Movies.Contains(movie)) return;
-            director.Movies.Add(movie);
+            var libraryItem = CreateLibraryItem(GetFixedLibraryItem(parentLibraryType), title, libraryItemType, null);
+            if (libraryItem.Movies.Contains(movie)) return;
+            libraryItem.Movies.Add(movie);
         }
 
         /// <summary>
@@ -832,8 +832,8 @@ Add
                 // SQL Server Compact runs one statement per command, so the script is split on ';'
                 // and empty fragments are skipped. A ';' inside a string literal would split that
                 // statement too.
-                var array = updateScript.Split(";".ToCharArray()).Where(s => !string.IsNullOrWhiteSpace(s));
-                foreach (string sql in array)
+                var statements = updateScript.Split(";".ToCharArray()).Where(s => !string.IsNullOrWhiteSpace(s));
+                foreach (string sql in statements)
                 {
                     // Each statement's failure is swallowed on its own, so a change already
                     // applied by an earlier run, such as an existing column, does not stop the
@@ -879,14 +879,14 @@ Add
             if (movie == null)
                 return null;
 
-            var pofileMovie = SelectedProfile.ProfileMovies.SingleOrDefault(pm => pm.MovieId == movie.Id);
-            if (pofileMovie == null)
+            var profileMovie = SelectedProfile.ProfileMovies.SingleOrDefault(pm => pm.MovieId == movie.Id);
+            if (profileMovie == null)
             {
-                pofileMovie = new ProfileMovie { Movie = movie, Profile = SelectedProfile };
-                ProfileMovies.AddObject(pofileMovie);
+                profileMovie = new ProfileMovie { Movie = movie, Profile = SelectedProfile };
+                ProfileMovies.AddObject(profileMovie);
                 SaveChanges();
             }
-            return pofileMovie;
+            return profileMovie;
         }
 
         /// <summary>

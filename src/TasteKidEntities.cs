@@ -80,15 +80,15 @@ namespace MusicAssistant.DAL
             var content = String.Empty;
             try
             {
-                var movieDependencies = MovieRecommendations.Where(m => m.QueryTitle == movieTitle);
+                var cachedRecommendations = MovieRecommendations.Where(m => m.QueryTitle == movieTitle);
 
                 // Any cached row counts as a hit, including a lone RecommendationNotFound row, and
                 // that marker is returned to the caller like a real title.
-                if (movieDependencies.Count() > 0)
+                if (cachedRecommendations.Count() > 0)
                 {
                     // This sequence stays deferred against the context, so it is evaluated when
                     // the caller enumerates it and not here.
-                    return movieDependencies.Select(m => m.RecommendedTitle);
+                    return cachedRecommendations.Select(m => m.RecommendedTitle);
                 }
 
                 content = WebRequestHelper.GetContent(String.Format(URL, Uri.EscapeDataString(movieTitle)));

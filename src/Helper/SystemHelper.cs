@@ -42,19 +42,19 @@ namespace MusicAssistant.DAL.Helper
 
         public static String GetFolderPath(String initialFolder)
         {
-            FolderBrowserDialog folderBrowserdialog = new FolderBrowserDialog();
+            FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
 
             // Null or empty keeps the dialog's default start folder.
             if (!String.IsNullOrEmpty(initialFolder))
             {
-                folderBrowserdialog.SelectedPath = initialFolder;
+                folderBrowserDialog.SelectedPath = initialFolder;
             }
 
-            DialogResult dialogResult = folderBrowserdialog.ShowDialog();
+            DialogResult dialogResult = folderBrowserDialog.ShowDialog();
             //is it ok
             if (dialogResult == DialogResult.OK)
             {
-                return folderBrowserdialog.SelectedPath;
+                return folderBrowserDialog.SelectedPath;
             }
             // Null means the dialog was cancelled or closed.
             return null;

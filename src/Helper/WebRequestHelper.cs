@@ -106,15 +106,15 @@ namespace MusicAssistant.DAL.Helper
             return job.Store.ContainsKey("Bytes") ? (byte[])job.Store.GetObject("Bytes") : null;
         }
 
-        private static void DownloadBytesInBackground(Job obj)
+        private static void DownloadBytesInBackground(Job job)
         {
             try
             {
                 var ms = new MemoryStream();
-                if (Download((string)obj.Store.GetObject("URL"), ms))
+                if (Download((string)job.Store.GetObject("URL"), ms))
                 {
                     var data = ms.ToArray();
-                    obj.Store.Add(data, "Bytes");
+                    job.Store.Add(data, "Bytes");
                 }
                 ms.Close();
             }
