@@ -120,7 +120,7 @@ namespace MusicAssistant.DAL
 
                 return recommendations;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // A rate-limited response also caches the marker, so that title is not retried
                 // until its cached row is removed.

@@ -25,7 +25,7 @@ namespace MusicAssistant.DAL.Helper
 
         public static String GetVersion()
         {
-            AssemblyName assemblyName = System.Reflection.Assembly.GetExecutingAssembly().GetName();
+            AssemblyName assemblyName = Assembly.GetExecutingAssembly().GetName();
             return assemblyName.Version.ToString();
         }
 
@@ -82,7 +82,7 @@ namespace MusicAssistant.DAL.Helper
         {
             // CommonApplicationData is shared by all users, unlike the per-user folder from
             // GetLocalApplicationData.
-            string appdataFolder = Path.Combine(Path.Combine(new String[] { Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) }), "Music Assistant");
+            string appdataFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Music Assistant");
             if (!Directory.Exists(appdataFolder))
             {
                 Directory.CreateDirectory(appdataFolder);

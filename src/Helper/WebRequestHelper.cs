@@ -85,7 +85,7 @@ namespace MusicAssistant.DAL.Helper
                 // A response without a body gives an empty string rather than null.
                 if (responseStream == null) return string.Empty;
 
-                StreamReader reader = new System.IO.StreamReader(responseStream);
+                StreamReader reader = new StreamReader(responseStream);
                 var content = reader.ReadToEnd();
 
                 reader.Close();
