@@ -42,7 +42,7 @@ namespace MusicAssistant.DAL.Helper
                 using (var reader = new BinaryReader(responseStream))
                 {
                     var content = new MemoryStream();
-                    reader.BaseStream.CopyTo(content);
+                    responseStream.CopyTo(content);
                     buffer = content.ToArray();
                     reader.Close();
                 }
